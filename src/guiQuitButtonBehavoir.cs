@@ -1,0 +1,48 @@
+using System;
+using UnityEngine;
+	 // The GUI screen behavior is used for all startup screens and level loading screens,
+	// both in 3D and flat 2D GUI displays.     
+	// Includes behavoir for each of the GUI buttons on that screen, and is used for
+	// all of the startup GUI Screens.
+	[Serializable]
+		public class guiQuitButtonBehavoir : MonoBehaviour { 
+			private float lastTimeofButtonPress = 0; 
+			// Update is called once per frame
+			public virtual  void Update (){
+				// If the button expects touch input, check if that input was on this button
+				if (guiTexture.enabled)
+				{
+					if(Input.touchCount > 0) {
+						for (int  i  =0; i <  Input.touchCount; i++) {
+							var touch_test = Input.GetTouch(i);
+							if( touch_test.phase == TouchPhase.Ended  && guiTexture.HitTest(touch_test.position) ){
+								DoButtonFunction(); // Trigger the Button and allow it to finish
+							}
+						}
+					}
+					
+					// If the button expects mouse input, check if that input was on this button
+					if( Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition)){
+						DoButtonFunction(); // Trigger the Button and allow it to finish
+					}
+				}
+			}
+			// This skeleton function will be run by special button functions to insure they are waiting
+			// before their function is run, and to make sure that inputs are cleared before the function happens
+			// so that they make those mistake inputting for later screens.
+						
+			public virtual  void DoButtonFunction (){
+					// Same 0.2 second debounce as the other buttons, so several releases in one
+					// frame call Quit once.
+					if(Time.time - lastTimeofButtonPress > 0.2f ) {
+					
+						lastTimeofButtonPress=Time.time;
+						Input.ResetInputAxes();  //  Make sure that no accidental touches are registered
+						// Application.Quit has no effect in the Unity editor, so this button only
+						// ends a built player.
+						Application.Quit();
+					}
+				
+			}
+					
+	}
