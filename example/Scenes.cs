@@ -42,9 +42,10 @@ public static class Scenes
 
 	static GUITexture FullScreen(string name, GameObject parent = null) { return Tex(name, 0.5f, 0.5f, parent, 1, 1); }
 
-	static GUIText Text(string name, float x, float y, GameObject parent = null, bool enabled = true)
+	static GUIText Text(string name, float x, float y, GameObject parent = null, string words = "", bool enabled = true)
 	{
 		GUIText text = Obj(name, x, y, 0, parent).AddComponent<GUIText>();
+		text.text = words;
 		text.enabled = enabled;
 		return text;
 	}
@@ -148,7 +149,7 @@ public static class Scenes
 		StageSelectScreenBehavior stageSelect = levelSelect.AddComponent<StageSelectScreenBehavior>();
 		stageSelect.scoreGUIText = Text("Score_Text", 0.5f, 0.8f, levelSelect);
 		stageSelect.messageGUIText = Text("Message_Text", 0.5f, 0.4f, levelSelect);
-		stageSelect.selectALevelGUIText = Text("Select_A_Level_Text", 0.5f, 0.9f, levelSelect);
+		stageSelect.selectALevelGUIText = Text("Select_A_Level_Text", 0.5f, 0.9f, levelSelect, "Select A Level");
 		stageSelect.fadeFromWhiteGUIPrefab = title.fadeFromWhiteGUIPrefab;
 		stageSelect.backButton = title.backButton;
 		for (int i = 1; i <= 3; i++)
@@ -167,12 +168,12 @@ public static class Scenes
 		GameObject penguinSelect = Obj("selectAPenguinGUIs", 0.5f, 0.5f);
 		title.selectAPenguinGUIs = stageSelect.selectAPenguinGUIs = penguinSelect;
 		PenguinSelectBehavior select = penguinSelect.AddComponent<PenguinSelectBehavior>();
-		select.selectAPenguinText = Text("Select_A_Penguin_Text", 0.5f, 0.9f, penguinSelect);
+		select.selectAPenguinText = Text("Select_A_Penguin_Text", 0.5f, 0.9f, penguinSelect, "Select A Penguin");
 		select.penguin1Button = Tex("Penguin_1_Button", 0.3f, 0.25f, penguinSelect).gameObject;
 		select.penguin2Button = Tex("Penguin_2_Button", 0.7f, 0.25f, penguinSelect).gameObject;
 		select.penguin1Button.AddComponent<guiPenguinButtonBehavior>().PenguinSelectScript = select;
 		select.penguin2Button.AddComponent<guiPenguinButtonBehavior>().PenguinSelectScript = select;
-		select.loadingGUIText = Text("Loading_Text", 0.5f, 0.5f);
+		select.loadingGUIText = Text("Loading_Text", 0.5f, 0.5f, null, "Loading...");
 		select.whiteBackgroundGUI = back.whiteBackgroundGUI = FullScreen("White_Background");
 		select.backButton = title.backButton;
 		select.audioListener = title.audioListener;
@@ -270,7 +271,7 @@ public static class Scenes
 		display.GUIdistanceHighlight = Text("Distance_Highlight", 0.5f, 0.7f, inGame);
 		display.GUItimeHighlight = Text("Time_Highlight", 0.1f, 0.9f, inGame);
 		display.GUIFish = fishText;
-		display.GUIFishHighlight = Text("Fish_Highlight", 0.9f, 0.85f, inGame, false);
+		display.GUIFishHighlight = Text("Fish_Highlight", 0.9f, 0.85f, inGame, "", false);
 		display.GUITimeBGround = Tex("Time_Background", 0.1f, 0.9f, inGame);
 		display.GUIFishBGround = Tex("Fish_Background", 0.9f, 0.85f, inGame);
 		GUIText place = Text("Place_Text", 0.9f, 0.75f);
@@ -283,12 +284,12 @@ public static class Scenes
 		intro.startSound = introObject.AddComponent<AudioSource>();
 		intro.levelGUI = Text("Level_Text", 0.5f, 0.6f, introObject);
 		intro.levelGUIhighlight = Text("Level_Text_Highlight", 0.5f, 0.6f, introObject);
-		intro.readyGUI = Text("Ready_Text", 0.5f, 0.5f, introObject);
-		intro.readyGUIhighlight = Text("Ready_Text_Highlight", 0.5f, 0.5f, introObject);
-		intro.setGUI = Text("Set_Text", 0.5f, 0.5f, introObject);
-		intro.setGUIhighlight = Text("Set_Text_Highlight", 0.5f, 0.5f, introObject);
-		intro.goGUI = Text("Go_Text", 0.5f, 0.5f, introObject);
-		intro.goGUIhighlight = Text("Go_Text_Highlight", 0.5f, 0.5f, introObject);
+		intro.readyGUI = Text("Ready_Text", 0.5f, 0.5f, introObject, "Ready");
+		intro.readyGUIhighlight = Text("Ready_Text_Highlight", 0.5f, 0.5f, introObject, "Ready");
+		intro.setGUI = Text("Set_Text", 0.5f, 0.5f, introObject, "Set");
+		intro.setGUIhighlight = Text("Set_Text_Highlight", 0.5f, 0.5f, introObject, "Set");
+		intro.goGUI = Text("Go_Text", 0.5f, 0.5f, introObject, "Go");
+		intro.goGUIhighlight = Text("Go_Text_Highlight", 0.5f, 0.5f, introObject, "Go");
 
 		// Pause button and menu; the menu's place here is its open place.
 		GUITexture pauseButton = Tex("Pause_Button", 0.9f, 0.95f);
@@ -297,7 +298,7 @@ public static class Scenes
 		pauseMenuBehavior menu = menuObject.AddComponent<pauseMenuBehavior>();
 		level.pauseMenuBehaviorScript = pause.pauseBehavior = menu;
 		menu.pauseButtonBehaviorScript = pause;
-		GUIText pauseLoading = Text("Pause_Loading_Text", 0.5f, 0.2f, menuObject, false);
+		GUIText pauseLoading = Text("Pause_Loading_Text", 0.5f, 0.2f, menuObject, "Loading...", false);
 		Add<resumeButtonBehavior>(Tex("Resume_Button", 0.5f, 0.65f, menuObject)).pauseMenu = menuObject;
 		Add<mainMenuButtonBehavior>(Tex("Main_Menu_Button", 0.5f, 0.5f, menuObject)).loadingGUIText = pauseLoading;
 		Add<endRestartButtonBehavior>(Tex("Restart_Button", 0.5f, 0.35f, menuObject)).loadingGUIText = pauseLoading;
@@ -310,21 +311,17 @@ public static class Scenes
 		end.audioListener = endObject.AddComponent<AudioListener>();
 		end.whiteBackgroundGUI = FullScreen("End_White_Background", endObject);
 		end.levelCompleteTextGUI = Text("Level_Complete_Text", 0.5f, 0.85f, endObject);
-		end.timeTextGUI = Text("Time_Label", 0.3f, 0.7f, endObject);
+		end.timeTextGUI = Text("Time_Label", 0.3f, 0.7f, endObject, "Time");
 		end.timePointsTextGUI = Text("Time_Points", 0.7f, 0.7f, endObject);
-		end.distanceTextGUI = Text("Distance_Label", 0.3f, 0.6f, endObject);
+		end.distanceTextGUI = Text("Distance_Label", 0.3f, 0.6f, endObject, "Distance");
 		end.distancePointsTextGUI = Text("Distance_Points", 0.7f, 0.6f, endObject);
 		end.placeTextGUI = Text("Place_Label", 0.3f, 0.5f, endObject);
 		end.placePointsTextGUI = Text("Place_Points", 0.7f, 0.5f, endObject);
-		end.fishTextGUI = Text("Fish_Label", 0.3f, 0.4f, endObject);
+		end.fishTextGUI = Text("Fish_Label", 0.3f, 0.4f, endObject, "Fish");
 		end.fishPointsTextGUI = Text("Fish_Points", 0.7f, 0.4f, endObject);
-		end.totalTextGUI = Text("Total_Label", 0.3f, 0.3f, endObject);
+		end.totalTextGUI = Text("Total_Label", 0.3f, 0.3f, endObject, "Total");
 		end.totalPointsTextGUI = Text("Total_Points", 0.7f, 0.3f, endObject);
-		end.timeTextGUI.text = "Time";
-		end.distanceTextGUI.text = "Distance";
-		end.fishTextGUI.text = "Fish";
-		end.totalTextGUI.text = "Total";
-		end.loadingGUIText = Text("End_Loading_Text", 0.5f, 0.2f, endObject);
+		end.loadingGUIText = Text("End_Loading_Text", 0.5f, 0.2f, endObject, "Loading...");
 		end.restartButton = Tex("End_Restart_Button", 0.3f, 0.05f, endObject);
 		end.continueButton = Tex("End_Continue_Button", 0.7f, 0.05f, endObject);
 		end.pauseButton = pauseButton;
@@ -341,7 +338,7 @@ public static class Scenes
 		Add<buy_screen_buy_button>(Tex("Buy_Button", 0.3f, 0.3f));
 		buy_screen_next_button next = Add<buy_screen_next_button>(Tex("Buy_Next_Button", 0.7f, 0.3f));
 		next.buy_button = GameObject.Find("Buy_Button").GetComponent<GUITexture>();
-		next.loadingText = Text("Buy_Loading_Text", 0.5f, 0.5f);
+		next.loadingText = Text("Buy_Loading_Text", 0.5f, 0.5f, null, "Loading...");
 	}
 
 	public static void Ending()
@@ -366,7 +363,7 @@ public static class Scenes
 		controls.penguinsDialogueBubble = Obj("Penguins_Bubble", -2, 3, 10);
 		controls.elephantSealDialogueBubble.AddComponent<Renderer>();
 		controls.penguinsDialogueBubble.AddComponent<Renderer>();
-		controls.loadingGUIText = Text("Ending_Loading_Text", 0.5f, 0.5f);
+		controls.loadingGUIText = Text("Ending_Loading_Text", 0.5f, 0.5f, null, "Loading...");
 		Obj("Ending_Ocean", 0, -1, 50).AddComponent<endOceanBehavoir>();
 		Obj("Main Camera", 0, 2, -10, null, "MainCamera");
 	}

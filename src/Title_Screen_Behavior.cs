@@ -365,6 +365,7 @@ public class Title_Screen_Behavior : MonoBehaviour
 
 	public void StartSelectingLevel()
 	{
+		slideShowGUIs.SetActiveRecursively(false);
 		isSelectingLevel = true;
 		backButton.enabled = true;
 		playButton.enabled = false;

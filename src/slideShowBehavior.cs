@@ -68,8 +68,8 @@ using UnityEngine;
 						slide4.color = f;  // return struct into Color
 				
 				
-				// After 20 seconds this runs every frame, so StartSelectingLevel and the fade
-				// prefab repeat until this object is turned off.
+				// After 20 seconds this runs once: StartSelectingLevel turns this object off, so
+				// the fade prefab is made once too.
 				if(Time.time-timeStarted>20) {  // Wait 20 seconds before loading the next level
 					var titleScreenScript = levelControlObj.GetComponent<Title_Screen_Behavior>();
 					titleScreenScript.StartSelectingLevel();

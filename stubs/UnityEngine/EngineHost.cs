@@ -36,7 +36,7 @@ namespace UnityEngine
 		/// <summary>Where the engine's lines go: LoadLevel, OpenURL, Quit, Debug.Log and script errors.</summary>
 		public static Action<string> Output = Console.WriteLine;
 
-		public static bool QuitRequested { get; internal set; }
+		public static bool QuitRequested { get; set; }
 		public static string SceneName { get; private set; }
 
 		public static void RegisterScene(string name, Action builder) { builders[name] = builder; }
@@ -56,12 +56,17 @@ namespace UnityEngine
 		/// <summary>Every scene object goes, the builder makes the new scene whole, then its scripts get Awake.</summary>
 		public static void LoadScene(string name)
 		{
+			pendingScene = null;
+			if (!builders.ContainsKey(name))
+			{
+				Output("Level '" + name + "' couldn't be loaded");
+				return;
+			}
 			foreach (GameObject o in sceneObjects)
 				MarkDestroyed(o);
 			sceneObjects = new List<GameObject>();
 			routines = new List<Routine>();
 			pendingDestroy.Clear();
-			pendingScene = null;
 			SceneName = name;
 			building = true;
 			try
