@@ -532,9 +532,11 @@ if (collisionInfo.tag=="wayPoint"){
 	// are out of order [ie wayPoint2,3 and 4, then wayPoint 8 which is the last wayPoint]
 	if (nextwayPoint<lastwayPointNumber){ nextwayPointObj=GameObject.Find("wayPoint"+nextwayPoint); }
 	else{ nextwayPointObj=lastwayPointObj; }
+	if (!nextwayPointObj){ nextwayPointObj=lastwayPointObj; }
 
 	if (nextwayPoint+1<lastwayPointNumber){ nextNextwayPointObj=GameObject.Find("wayPoint"+(nextwayPoint+1)); }
 	else{ nextNextwayPointObj=lastwayPointObj; }
+	if (!nextNextwayPointObj){ nextNextwayPointObj=lastwayPointObj; }
 	}
 	
 }
