@@ -67,7 +67,7 @@ public class RuleTests : GameTest
 			PlayerPrefs.SetInt("level_1_place", stored);
 			PlayerPrefs.SetInt("score", 500);
 			OpenLevel(1);
-			Do("wait 0.1");
+			Do("wait 0.3");
 			GameVars.place = place;
 			GameVars.pointsFromLevel = 100;
 			Tex("End_Continue_Button").enabled = true;
