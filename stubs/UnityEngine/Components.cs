@@ -145,9 +145,7 @@ namespace UnityEngine
 		public void ClearParticles() { }
 	}
 
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 

@@ -293,7 +293,7 @@ namespace UnityEngine
 					foreach (FieldInfo field in type.GetFields(anyInstance | BindingFlags.DeclaredOnly))
 						field.SetValue(pair.Value, CopyValue(field.GetValue(pair.Key), copies));
 			GameObject copy = (GameObject)copies[source];
-			typeof(Transform).GetField("parentTransform", anyInstance).SetValue(copy.transform, null);
+			copy.transform.parentTransform = null;
 			copy.name = source.name + "(Clone)";
 			foreach (GameObject o in objects)
 			{

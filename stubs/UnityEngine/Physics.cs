@@ -40,11 +40,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class Collider : Component
+	public abstract class Collider : Component
 	{
 		public bool isTrigger;
 
-		internal virtual void Bounds(out Vector3 min, out Vector3 max) { min = max = transform.position; }
+		internal abstract void Bounds(out Vector3 min, out Vector3 max);
 	}
 
 	/// <summary>A box along the world axes, scaled by the object's scale; rotation is ignored.</summary>
