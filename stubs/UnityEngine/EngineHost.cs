@@ -284,7 +284,7 @@ namespace UnityEngine
 		/// </summary>
 		internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
 		{
-			GameObject source = original is Component ? ((Component)original).gameObject : (GameObject)original;
+			GameObject source = (GameObject)original;
 			var copies = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			var objects = new List<GameObject>();
 			CreateCopies(source.transform, copies, objects);
@@ -308,7 +308,7 @@ namespace UnityEngine
 			sceneObjects.AddRange(objects);
 			foreach (MonoBehaviour script in objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList())
 				Awake(script);
-			return original is Component ? copies[original] as Object : copy;
+			return copy;
 		}
 
 		static void CreateCopies(Transform transform, Dictionary<object, object> copies, List<GameObject> objects)

@@ -83,7 +83,7 @@ namespace UnityEngine
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		const float touching = 0.001f;
 
-		static IEnumerable<Collider> Colliders() { return EngineHost.LiveObjects().SelectMany(o => o.components.OfType<Collider>()).ToList(); }
+		static List<Collider> Colliders() { return EngineHost.LiveObjects().SelectMany(o => o.components.OfType<Collider>()).ToList(); }
 
 		/// <summary>The nearest solid collider on a layer in the mask that the ray meets within distance.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance, int layerMask)
@@ -139,7 +139,7 @@ namespace UnityEngine
 		/// </summary>
 		internal static void Step(float dt)
 		{
-			List<Collider> colliders = Colliders().ToList();
+			List<Collider> colliders = Colliders();
 			foreach (Rigidbody body in EngineHost.LiveObjects().Select(o => o.GetComponent<Rigidbody>()).Where(b => b != null).ToList())
 			{
 				Transform t = body.transform;
