@@ -69,17 +69,21 @@ public static class Program
 		}
 	}
 
-	/// <summary>A mouse release or an ended touch over the centre of the named object's GUITexture, for one frame.</summary>
+	/// <summary>
+	/// A mouse release or an ended touch over the centre of the named object's GUITexture, for one
+	/// frame. A pointer can only press inside the screen, so a centre outside it counts as no object.
+	/// </summary>
 	static void Press(bool touch, string name)
 	{
 		GameObject target = GameObject.Find(name);
 		GUITexture texture = target ? target.GetComponent<GUITexture>() : null;
-		if (texture == null)
+		Vector3 centre = texture != null ? texture.transform.position : Vector3.zero;
+		if (texture == null || centre.x < 0 || centre.x > 1 || centre.y < 0 || centre.y > 1)
 		{
 			Print("no " + name);
 			return;
 		}
-		Vector2 point = new Vector2(texture.transform.position.x * Screen.width, texture.transform.position.y * Screen.height);
+		Vector2 point = new Vector2(centre.x * Screen.width, centre.y * Screen.height);
 		if (touch)
 			EngineHost.Tap(point);
 		else
@@ -99,7 +103,10 @@ public static class Program
 				Print("texture " + o.name + at + " alpha " + Two(texture.color.a) + " image " + (texture.texture != null ? texture.texture.name : "none"));
 			GUIText text = o.GetComponent<GUIText>();
 			if (text != null && text.enabled)
-				Print("text " + o.name + at + ": " + text.text.Replace("\n", "\\n"));
+				Print("text " + o.name + at + " alpha " + Two(text.material.color.a) + ": " + text.text.Replace("\n", "\\n"));
+			Renderer renderer = o.GetComponent<Renderer>();
+			if (renderer != null)
+				Print("renderer " + o.name + at + " " + Two(position.z) + " alpha " + Two(renderer.material.color.a));
 			if (o.GetComponents<AudioSource>().Any(s => s.isPlaying))
 				Print("sound " + o.name);
 			if (o.tag == "Player" || o.tag == "enemy")

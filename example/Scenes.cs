@@ -234,6 +234,7 @@ public static class Scenes
 		Box(Obj("Ground", 0, -0.5f, 100, null, "ground"), new Vector3(20, 1, 210), false).gameObject.layer = groundLayer;
 		Box(Obj("Wall_Left", -10.5f, 0, 100, null, "collider_wall"), new Vector3(1, 10, 210), false);
 		Box(Obj("Wall_Right", 10.5f, 0, 100, null, "collider_wall"), new Vector3(1, 10, 210), false);
+		Box(Obj("Wall_Back", 0, 0, -5.5f, null, "collider_wall"), new Vector3(22, 10, 1), false);
 		for (int i = 0; i <= 10; i++)
 		{
 			GameObject wayPoint = Obj("wayPoint" + i, 0, 1, 20 * i, null, i < 10 ? "wayPoint" : "wayPointLast");
