@@ -98,9 +98,8 @@ public IEnumerator Start() {
 
 	// find the wayPoints
 	lastwayPointObj = GameObject.FindWithTag("wayPointLast");
-	// Reads the two characters at index 8 of the name, so the last waypoint must be named like
-	// "wayPoint" plus a two-digit number; a one-digit suffix or shorter name throws.
-	lastwayPointNumber = int.Parse(lastwayPointObj.name.Substring(8, 2));
+	// Reads the number after "wayPoint" in the name, one digit or more.
+	lastwayPointNumber = int.Parse(lastwayPointObj.name.Substring(8));
 	oceanObj = GameObject.FindWithTag("ocean_surface");
 	oceanBehaviorScript=(ocean_behavior)oceanObj.GetComponent("ocean_behavior");
 
@@ -116,6 +115,8 @@ public IEnumerator Start() {
 
 	nextwayPointObj=GameObject.Find("wayPoint"+nextwayPoint);
 	nextNextwayPointObj=GameObject.Find("wayPoint"+(nextwayPoint+1));
+	if (!nextwayPointObj){ nextwayPointObj=lastwayPointObj; }
+	if (!nextNextwayPointObj){ nextNextwayPointObj=lastwayPointObj; }
 
 	// Random.Range with ints excludes the upper bound, so the delay is 2.5 to 3.9 seconds in 0.1
 	// steps.
@@ -552,10 +553,11 @@ if (collisionInfo.tag=="wayPointLast"){
 	snowEmitter.emit=false;
 	gameMode=isEndJumping;
 	distanceOfJump=0; //reset
+	// Shared counter across all racers; only the first time through the last waypoint counts.
+	if (endTimeOfRace == 999999.0f){
 	endTimeOfRace=Time.time;
-	// Shared counter across all racers; a second trigger with the last waypoint counts this racer
-	// again.
 	GameVars.enemiesFinished+=1;
+	}
 }
 else
 if (collisionInfo.tag=="ocean_surface"){

@@ -7,6 +7,7 @@ using UnityEngine;
 	// all of the startup GUI Screens.
 	[Serializable]
 	public class buy_screen_buy_button : MonoBehaviour {
+		private float lastTimeofButtonPress;
 		// Update is called once per frame
 		public virtual  void Update (){
 			// If the button expects touch input, check if that input was on this button
@@ -31,8 +32,12 @@ using UnityEngine;
 		// before their function is run, and to make sure that inputs are cleared before the function happens
 		// so that they make those mistake inputting for later screens.
 		public virtual  void DoButtonFunction (){
-			// Runs on every release with no debounce, so one tap with several fingers opens the
-			// page more than once.
+			// Presses within 0.2 seconds of the last accepted one are ignored, so a touch and a mouse
+			// release from the same tap open the page only once.
+			if(Time.time - lastTimeofButtonPress <= .2f) {
+				return;
+			}
+			lastTimeofButtonPress = Time.time;
 			Input.ResetInputAxes();  //  Make sure that no accidental touches are registered
 			// go to the buy application webpage in the browser
 			Application.OpenURL("https://market.android.com/details?id=com.privelioentertainment.penguinrace");

@@ -65,11 +65,11 @@ public class continueButtonBehavior : MonoBehaviour {
 		
 		
 		// A stored placing below 1 means none has been saved yet, so the first result is always
-		// kept; after that only a better, lower placing overwrites it.
+		// kept; after that only a better, lower placing overwrites it. The score is always kept.
 		if(PlayerPrefs.GetInt("level_"+GameVars.levelNumber+"_place") > GameVars.place || PlayerPrefs.GetInt("level_"+GameVars.levelNumber+"_place") < 1) {
 			PlayerPrefs.SetInt("level_"+GameVars.levelNumber+"_place", GameVars.place);
-			PlayerPrefs.SetInt("score", totalScore);
 		}
+		PlayerPrefs.SetInt("score", totalScore);
 		endGUIControllerScript.StopAudio();
 		Application.LoadLevel("buy_screen");
 		

@@ -46,8 +46,10 @@ public class endRestartButtonBehavior : MonoBehaviour {
 		}
 		
 		lastTimeofButtonPress = Time.time;
-		// Time scale is reset before loading so the reloaded level does not start frozen.
+		// Time scale and sound are reset before loading so the reloaded level does not start frozen
+		// or silent.
 		Time.timeScale = 1;
+		AudioListener.pause = false;
 		loadingGUIText.enabled = true;
 		Application.LoadLevel("Level_"+GameVars.levelNumber);
 	}

@@ -38,8 +38,9 @@ public class mainMenuButtonBehavior : MonoBehaviour {
 		}
 		
 		lastTimeofButtonPress = Time.time;
-		// Restores normal time in case the game was paused when the menu was opened.
+		// Restores normal time and sound in case the game was paused when the menu was opened.
 		Time.timeScale = 1;
+		AudioListener.pause = false;
 		loadingGUIText.enabled = true;
 		PlayerPrefs.SetInt("just_finished_level", 1);
 		Application.LoadLevel("Title_Screen");

@@ -270,11 +270,13 @@ public class JobTests : GameTest
 		Do("click Restart_Button");
 		Assert.Equal("LoadLevel Level_1", printed.Last());
 		Assert.Equal(1, Time.timeScale);
+		Assert.False(AudioListener.pause);
 		Do("wait 0.1");
 		WaitUntil(() => GameVars.gameMode == GameVars.isNormalRacing);
 		Do("click Pause_Button", "wait 0.5", "click Main_Menu_Button");
 		Assert.True(Text("Pause_Loading_Text").enabled);
 		Assert.Equal("LoadLevel Title_Screen", printed.Last());
+		Assert.False(AudioListener.pause);
 		Assert.Equal(1, PlayerPrefs.GetInt("just_finished_level"));
 	}
 

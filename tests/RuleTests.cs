@@ -59,10 +59,10 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void ContinueKeepsTheFirstResultAndABetterPlaceButNotAWorseOne()
+	public void ContinueKeepsTheScoreAndTheFirstOrABetterPlaceButNotAWorseOne()
 	{
 		// stored place, this race's place: the place and score kept
-		foreach (var (stored, place, kept, score) in new[] { (0, 3, 3, 600), (3, 2, 2, 600), (2, 3, 2, 500) })
+		foreach (var (stored, place, kept, score) in new[] { (0, 3, 3, 600), (3, 2, 2, 600), (2, 3, 2, 600) })
 		{
 			PlayerPrefs.SetInt("level_1_place", stored);
 			PlayerPrefs.SetInt("score", 500);
@@ -185,11 +185,22 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void RivalsStepPastAMissingWaypointNumberToTheLast()
+	public void RivalsFinishPastAMissingWaypointNumberOrAOneDigitLastWaypoint()
 	{
 		OpenLevel(1);
 		Object.Destroy(Find("wayPoint5"));
 		WaitUntil(() => GameVars.enemiesFinished == 3);
+
+		OpenLevel(1);
+		Find("wayPoint10").tag = "wayPoint";
+		Find("wayPoint9").tag = "wayPointLast";
+		Do("wait 0.1");
+		WaitUntil(() => GameVars.enemiesFinished == 3);
+
+		// Waypoint 2 missing from the start.
+		OpenLevel(1);
+		Find("wayPoint2").name = "Removed";
+		Do("wait 15");
 		Assert.DoesNotContain(printed, line => line.StartsWith("Penguin_enemy_controller_script"));
 	}
 }
