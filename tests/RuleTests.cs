@@ -189,6 +189,7 @@ public class RuleTests : GameTest
 	{
 		OpenLevel(1);
 		Object.Destroy(Find("wayPoint5"));
+		Do("wait 0.1");
 		WaitUntil(() => GameVars.enemiesFinished == 3);
 
 		OpenLevel(1);
