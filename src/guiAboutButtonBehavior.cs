@@ -18,15 +18,13 @@ public class guiAboutButtonBehavior : MonoBehaviour
 		{
 			if (Input.touchCount > 0)
 			{
-				int num = 0;
-				while (num < Input.touchCount)
+				for (int i = 0; i < Input.touchCount; i++)
 				{
-					Touch touch = Input.GetTouch(num);
+					Touch touch = Input.GetTouch(i);
 					if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
 					{
 						DoButtonFunction();
 					}
-					num++;
 				}
 			}
 			if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition))
@@ -39,7 +37,7 @@ public class guiAboutButtonBehavior : MonoBehaviour
 	public virtual void DoButtonFunction()
 	{
 		// Ignores presses within 0.2 s of the last accepted one.
-		if (!(Time.time - lastTimeofButtonPress <= 0.2f))
+		if (Time.time - lastTimeofButtonPress > 0.2f)
 		{
 			lastTimeofButtonPress = Time.time;
 			Input.ResetInputAxes();

@@ -23,15 +23,13 @@ public class guiBackButtonBehavior : MonoBehaviour
         {
             if (Input.touchCount > 0)
             {
-                int num = 0;
-                while (num < Input.touchCount)
+                for (int i = 0; i < Input.touchCount; i++)
                 {
-                    Touch touch = Input.GetTouch(num);
+                    Touch touch = Input.GetTouch(i);
                     if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
                     {
                         StartCoroutine_Auto(DoButtonFunction());
                     }
-                    num++;
                 }
             }
             if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition))
@@ -45,7 +43,7 @@ public class guiBackButtonBehavior : MonoBehaviour
     {
         // The timestamp is set before the 0.2 s wait, so taps during the wait are dropped. The
         // white background is hidden before going back.
-        if (!(Time.time - lastTimeofButtonPress <= 0.2f))
+        if (Time.time - lastTimeofButtonPress > 0.2f)
         {
             lastTimeofButtonPress = Time.time;
             Input.ResetInputAxes();

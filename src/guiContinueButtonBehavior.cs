@@ -14,15 +14,13 @@ public class guiContinueButtonBehavior : MonoBehaviour
 		{
 			if (Input.touchCount > 0)
 			{
-				int num = 0;
-				while (num < Input.touchCount)
+				for (int i = 0; i < Input.touchCount; i++)
 				{
-					Touch touch = Input.GetTouch(num);
+					Touch touch = Input.GetTouch(i);
 					if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
 					{
 						DoButtonFunction();
 					}
-					num++;
 				}
 			}
 			if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition))

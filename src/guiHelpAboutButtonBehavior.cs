@@ -19,15 +19,13 @@ public class guiHelpAboutButtonBehavior : MonoBehaviour
         {
             if (Input.touchCount > 0)
             {
-                int num = 0;
-                while (num < Input.touchCount)
+                for (int i = 0; i < Input.touchCount; i++)
                 {
-                    Touch touch = Input.GetTouch(num);
+                    Touch touch = Input.GetTouch(i);
                     if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
                     {
                         StartCoroutine_Auto(DoButtonFunction());
                     }
-                    num++;
                 }
             }
             if (Input.GetMouseButtonUp(0) && guiTexture.HitTest(Input.mousePosition))
@@ -41,7 +39,7 @@ public class guiHelpAboutButtonBehavior : MonoBehaviour
     {
         // The press time is recorded before the 0.2 s delay, so repeat taps during the delay are
         // ignored. After the delay, the help menu is shown.
-        if (!(Time.time - lastTimeofButtonPress <= 0.2f))
+        if (Time.time - lastTimeofButtonPress > 0.2f)
         {
             lastTimeofButtonPress = Time.time;
             Input.ResetInputAxes();
