@@ -586,8 +586,4 @@ public class Penguin_controller_script_v5 : MonoBehaviour
 	{
 		return nextwayPoint;
 	}//End GetNextwayPoint
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -400,8 +400,4 @@ public class Title_Screen_Behavior : MonoBehaviour
 			StartSelectingLevel();
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -44,8 +44,4 @@ public class guiAboutButtonBehavior : MonoBehaviour
 			guiInstructionsScreenBehaviorScript.ShowAbout();
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -52,8 +52,4 @@ public class guiBackButtonBehavior : MonoBehaviour
             titleScreenBehavior.GoBackOneScreen();
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -40,8 +40,4 @@ public class guiContinueButtonBehavior : MonoBehaviour
 		titleScreenBehavior = (Title_Screen_Behavior)levelControlObj.GetComponent("Title_Screen_Behavior");
 		titleScreenBehavior.StartSelectingLevel();
 	}
-
-	public virtual void Main()
-	{
-	}
 }

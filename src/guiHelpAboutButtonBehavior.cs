@@ -47,8 +47,4 @@ public class guiHelpAboutButtonBehavior : MonoBehaviour
             guiInstructionsScreenBehaviorScript.ShowMenu();
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

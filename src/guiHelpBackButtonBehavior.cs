@@ -47,8 +47,4 @@ public class guiHelpBackButtonBehavior : MonoBehaviour
             guiInstructionsScreenBehaviorScript.GoBack();
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }
