@@ -411,7 +411,7 @@ public class Penguin_controller_script_v5 : MonoBehaviour
 		GameObject newwayPoint = GameObject.Find(RuntimeServices.op_Addition("wayPoint",nextwayPoint-1));
 		Transform newwayPointPos = null;
 		if(newwayPoint.tag == ("wayPointLast"))
-			newwayPoint = GameObject.Find(RuntimeServices.op_Addition("wayPoint",nextwayPoint-2));;
+			newwayPoint = GameObject.Find(RuntimeServices.op_Addition("wayPoint",nextwayPoint-2));
 		newwayPointPos = newwayPoint.transform;
 		
 		RaycastHit hit;
@@ -436,7 +436,7 @@ public class Penguin_controller_script_v5 : MonoBehaviour
 		// When no waypoint has the next number, the previous one is used, so LookAt always has a
 		// target.
 		if(!newwayPoint)
-			newwayPoint = GameObject.Find(RuntimeServices.op_Addition("wayPoint",nextwayPoint-1));;
+			newwayPoint = GameObject.Find(RuntimeServices.op_Addition("wayPoint",nextwayPoint-1));
 		Transform newwayPointPos = newwayPoint.transform;
 		return newwayPointPos;
 	}

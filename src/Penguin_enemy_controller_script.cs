@@ -395,8 +395,7 @@ public void startPenguinJump(){
 	transform.position = newPosition;
 
 	//look at the next wayPoint
-	previouswayPointPosition=findNextwayPoint();
-	transform.LookAt(previouswayPointPosition);
+	transform.LookAt(findNextwayPoint());
 
 	}
 

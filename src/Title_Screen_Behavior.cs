@@ -183,21 +183,21 @@ public class Title_Screen_Behavior : MonoBehaviour
 		iceberg1Obj = (GameObject)Instantiate(iceberg1Prefab, icebergwayPoint0.position + new Vector3(UnityEngine.Random.Range(0, 200), 0, UnityEngine.Random.Range(-20, 10)), Quaternion.identity);
 		iceberg_behavior_script = (iceberg_behavior)iceberg1Obj.GetComponent("iceberg_behavior");
 		iceberg_behavior_script.SetGoalPoint(icebergwayPoint1.position + new Vector3(UnityEngine.Random.Range(-30, 10), 0, 0));
-		iceberg_behavior_script.SetSpeed((float)UnityEngine.Random.Range(20, 30) * 0.001f);
+		iceberg_behavior_script.SetSpeed(UnityEngine.Random.Range(20, 30) * 0.001f);
 		iceberg_behavior_script.SetRotation(UnityEngine.Random.Range(-90, 90));
-		iceberg_behavior_script.SetScale((float)UnityEngine.Random.Range(10, 30) * 0.1f);
+		iceberg_behavior_script.SetScale(UnityEngine.Random.Range(10, 30) * 0.1f);
 		iceberg2Obj = (GameObject)Instantiate(iceberg2Prefab, icebergwayPoint0.position + new Vector3(UnityEngine.Random.Range(0, 200), 0, UnityEngine.Random.Range(-20, 10)), Quaternion.identity);
 		iceberg_behavior_script = (iceberg_behavior)iceberg2Obj.GetComponent("iceberg_behavior");
 		iceberg_behavior_script.SetGoalPoint(icebergwayPoint1.position + new Vector3(UnityEngine.Random.Range(-30, 10), 0, 0));
-		iceberg_behavior_script.SetSpeed((float)UnityEngine.Random.Range(20, 30) * 0.001f);
+		iceberg_behavior_script.SetSpeed(UnityEngine.Random.Range(20, 30) * 0.001f);
 		iceberg_behavior_script.SetRotation(UnityEngine.Random.Range(-90, 90));
-		iceberg_behavior_script.SetScale((float)UnityEngine.Random.Range(10, 30) * 0.1f);
+		iceberg_behavior_script.SetScale(UnityEngine.Random.Range(10, 30) * 0.1f);
 		iceberg3Obj = (GameObject)Instantiate(iceberg3Prefab, icebergwayPoint0.position + new Vector3(UnityEngine.Random.Range(0, 200), 0, UnityEngine.Random.Range(-20, 10)), Quaternion.identity);
 		iceberg_behavior_script = (iceberg_behavior)iceberg3Obj.GetComponent("iceberg_behavior");
 		iceberg_behavior_script.SetGoalPoint(icebergwayPoint1.position + new Vector3(UnityEngine.Random.Range(-30, 10), 0, 0));
-		iceberg_behavior_script.SetSpeed((float)UnityEngine.Random.Range(20, 30) * 0.001f);
+		iceberg_behavior_script.SetSpeed(UnityEngine.Random.Range(20, 30) * 0.001f);
 		iceberg_behavior_script.SetRotation(UnityEngine.Random.Range(-90, 90));
-		iceberg_behavior_script.SetScale((float)UnityEngine.Random.Range(10, 30) * 0.1f);
+		iceberg_behavior_script.SetScale(UnityEngine.Random.Range(10, 30) * 0.1f);
 	}
 
 	public void Update()
@@ -233,18 +233,16 @@ public class Title_Screen_Behavior : MonoBehaviour
 		// is past 90%.
 		if (penguinObj1.animation.IsPlaying("walk"))
 		{
-			float penguin1X = penguinObj1.transform.position.x + walkSpeed * Time.deltaTime;
 			Vector3 position = penguinObj1.transform.position;
-			position.x = penguin1X;
+			position.x += walkSpeed * Time.deltaTime;
 			penguinObj1.transform.position = position;
 		}
 		else if (penguinObj1.animation["turnandsquawk"].normalizedTime > 0.9f)
 		{
 			penguinObj1.animation.CrossFade("walk", 0.3f);
 		}
-		float penguin2X = penguinObj2.transform.position.x - walkSpeed * Time.deltaTime;
 		Vector3 position2 = penguinObj2.transform.position;
-		position2.x = penguin2X;
+		position2.x -= walkSpeed * Time.deltaTime;
 		penguinObj2.transform.position = position2;
 		// No squawk while level selection is showing.
 		if (penguinObj1.transform.position.x > Turn_And_Squawk_Point.transform.position.x && !hasSquawked && !isSelectingLevel)
@@ -273,26 +271,21 @@ public class Title_Screen_Behavior : MonoBehaviour
 		// Lerp clamps t to 0..1, so the bounce height shrinks from 0.35 to 0 over 1 s. The race
 		// title uses t * 0.75, which takes about 1.33 s. |cos(10t)| peaks every pi/10, about 0.31
 		// s.
-		float penguinTitleY = Mathf.Lerp(titleBounceHeight, 0f, Time.time - timeStarted) * Mathf.Abs(Mathf.Cos((Time.time - timeStarted) * titleBounceSpeed)) + penguinTitleEndY;
 		Vector3 penguinTitlePosition = PenguinTitle.transform.position;
-		penguinTitlePosition.y = penguinTitleY;
+		penguinTitlePosition.y = Mathf.Lerp(titleBounceHeight, 0f, Time.time - timeStarted) * Mathf.Abs(Mathf.Cos((Time.time - timeStarted) * titleBounceSpeed)) + penguinTitleEndY;
 		PenguinTitle.transform.position = penguinTitlePosition;
-		float raceTitleY = Mathf.Lerp(titleBounceHeight, 0f, (Time.time - timeStarted) * 0.75f) * Mathf.Abs(Mathf.Cos((Time.time - timeStarted) * titleBounceSpeed)) + raceTitleEndY;
 		Vector3 raceTitlePosition = RaceTitle.transform.position;
-		raceTitlePosition.y = raceTitleY;
+		raceTitlePosition.y = Mathf.Lerp(titleBounceHeight, 0f, (Time.time - timeStarted) * 0.75f) * Mathf.Abs(Mathf.Cos((Time.time - timeStarted) * titleBounceSpeed)) + raceTitleEndY;
 		RaceTitle.transform.position = raceTitlePosition;
 		// Alpha stays 0 until 4 s after start and reaches 1 at 5 s.
-		float playAlpha = Mathf.Lerp(0f, 1f, Time.time - timeStarted - 4f);
 		Color playColor = playButton.color;
-		playColor.a = playAlpha;
+		playColor.a = Mathf.Lerp(0f, 1f, Time.time - timeStarted - 4f);
 		playButton.color = playColor;
-		float instructionsAlpha = Mathf.Lerp(0f, 1f, Time.time - timeStarted - 4f);
 		Color instructionsColor = instructionsButton.color;
-		instructionsColor.a = instructionsAlpha;
+		instructionsColor.a = Mathf.Lerp(0f, 1f, Time.time - timeStarted - 4f);
 		instructionsButton.color = instructionsColor;
-		float quitAlpha = Mathf.Lerp(0f, 1f, Time.time - timeStarted - 4f);
 		Color quitColor = quitButton.color;
-		quitColor.a = quitAlpha;
+		quitColor.a = Mathf.Lerp(0f, 1f, Time.time - timeStarted - 4f);
 		quitButton.color = quitColor;
 		// Runs once at 3 s. It is also skipped if level selection already set allowPlayButton.
 		if ((Time.time - timeStarted > 3f) && !allowPlayButton)
@@ -309,27 +302,27 @@ public class Title_Screen_Behavior : MonoBehaviour
 			iceberg1Obj = (GameObject)Instantiate(iceberg1Prefab, icebergwayPoint0.position + new Vector3(0, 0, UnityEngine.Random.Range(-20, 10)), Quaternion.identity);
 			iceberg_behavior_script = (iceberg_behavior)iceberg1Obj.GetComponent("iceberg_behavior");
 			iceberg_behavior_script.SetGoalPoint(icebergwayPoint1.position + new Vector3(UnityEngine.Random.Range(-30, 10), 0, 0));
-			iceberg_behavior_script.SetSpeed((float)UnityEngine.Random.Range(20, 30) * 0.001f);
+			iceberg_behavior_script.SetSpeed(UnityEngine.Random.Range(20, 30) * 0.001f);
 			iceberg_behavior_script.SetRotation(UnityEngine.Random.Range(-90, 90));
-			iceberg_behavior_script.SetScale((float)UnityEngine.Random.Range(10, 30) * 0.1f);
+			iceberg_behavior_script.SetScale(UnityEngine.Random.Range(10, 30) * 0.1f);
 		}
 		if (!iceberg2Obj)
 		{
 			iceberg2Obj = (GameObject)Instantiate(iceberg2Prefab, icebergwayPoint0.position + new Vector3(0, 0, UnityEngine.Random.Range(-20, 10)), Quaternion.identity);
 			iceberg_behavior_script = (iceberg_behavior)iceberg2Obj.GetComponent("iceberg_behavior");
 			iceberg_behavior_script.SetGoalPoint(icebergwayPoint1.position + new Vector3(UnityEngine.Random.Range(-30, 10), 0, 0));
-			iceberg_behavior_script.SetSpeed((float)UnityEngine.Random.Range(20, 30) * 0.001f);
+			iceberg_behavior_script.SetSpeed(UnityEngine.Random.Range(20, 30) * 0.001f);
 			iceberg_behavior_script.SetRotation(UnityEngine.Random.Range(-90, 90));
-			iceberg_behavior_script.SetScale((float)UnityEngine.Random.Range(10, 30) * 0.1f);
+			iceberg_behavior_script.SetScale(UnityEngine.Random.Range(10, 30) * 0.1f);
 		}
 		if (!iceberg3Obj)
 		{
 			iceberg3Obj = (GameObject)Instantiate(iceberg3Prefab, icebergwayPoint0.position + new Vector3(0, 0, UnityEngine.Random.Range(-20, 10)), Quaternion.identity);
 			iceberg_behavior_script = (iceberg_behavior)iceberg3Obj.GetComponent("iceberg_behavior");
 			iceberg_behavior_script.SetGoalPoint(icebergwayPoint1.position + new Vector3(UnityEngine.Random.Range(-30, 10), 0, 0));
-			iceberg_behavior_script.SetSpeed((float)UnityEngine.Random.Range(20, 30) * 0.001f);
+			iceberg_behavior_script.SetSpeed(UnityEngine.Random.Range(20, 30) * 0.001f);
 			iceberg_behavior_script.SetRotation(UnityEngine.Random.Range(-90, 90));
-			iceberg_behavior_script.SetScale((float)UnityEngine.Random.Range(10, 30) * 0.1f);
+			iceberg_behavior_script.SetScale(UnityEngine.Random.Range(10, 30) * 0.1f);
 		}
 	}
 

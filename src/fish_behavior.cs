@@ -33,7 +33,7 @@ public class fish_behavior: MonoBehaviour {
 		
 		// Drops the fish to 0.4 above the first ground hit below it. If no ground is hit, the
 		// position is left as placed.
-		if (Physics.Raycast(gameObject.transform.position, -Vector3.up, out hit, Mathf.Infinity, groundLayerMask) != false)
+		if (Physics.Raycast(gameObject.transform.position, -Vector3.up, out hit, Mathf.Infinity, groundLayerMask))
 		{
 			Vector3 tempPosition = gameObject.transform.position;
 			tempPosition.y = hit.point.y + heightOffGround;

@@ -50,8 +50,6 @@ public class inGame_GUIs_Behaviors: MonoBehaviour {
 	/// jump it shows the fixed race length.
 	/// </summary>
 	public void Update (){
-        bool hasStarted = true;
-
 		
 		//generates timetext
         if (GameVars.gameMode != GameVars.isFinished && GameVars.gameMode != GameVars.isEndJumping)
@@ -61,7 +59,7 @@ public class inGame_GUIs_Behaviors: MonoBehaviour {
 
 
 		//if has started, display the time display and time box
-        if (GameVars.levelHasStarted == hasStarted)
+        if (GameVars.levelHasStarted)
         {
             GUItimeDisplay.enabled = true;
 

@@ -59,7 +59,6 @@ public class placeTextGUIBehavior : MonoBehaviour
 	// Update is called once per frame
 	public virtual  void LateUpdate () 
 	{
-		bool activeInHierarchy = true;
 		// Place text is hidden during the intro and at the start of the race.
 		if(GameVars.gameMode==GameVars.levelIntro || GameVars.gameMode==GameVars.isBeginning)
 		{
@@ -72,7 +71,7 @@ public class placeTextGUIBehavior : MonoBehaviour
 		}
 		
 		// Recount only while the text is visible and the race is still running.
-		if(guiText.enabled== activeInHierarchy && GameVars.gameMode !=GameVars.isEndJumping && GameVars.gameMode !=GameVars.isFinished)
+		if(guiText.enabled && GameVars.gameMode !=GameVars.isEndJumping && GameVars.gameMode !=GameVars.isFinished)
 		{
 			
 			// Start from last place; each enemy found behind the player moves the player up one,

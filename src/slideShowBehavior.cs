@@ -19,27 +19,21 @@ using UnityEngine;
 		public virtual void Start () {
 			timeStarted=0;
 			
-			int a=0;
-			Color c = slide1.color;
-				c.a = a;  // apply alpha to the test element
-				slide1.color = c;  // return struct into Color
-			int b=0;
+			Color slide1Color = slide1.color;
+				slide1Color.a = 0;  // apply alpha to the test element
+				slide1.color = slide1Color;  // return struct into Color
 			
-			Color d = slide2.color;
-				d.a = b;  // apply alpha to the test element
-				slide2.color = d;  // return struct into Color
+			Color slide2Color = slide2.color;
+				slide2Color.a = 0;  // apply alpha to the test element
+				slide2.color = slide2Color;  // return struct into Color
 				
-			int e=0;
-			
-			Color f = slide3.color;
-				f.a = e;  // apply alpha to the test element
-				slide3.color = f;  // return struct into Color
+			Color slide3Color = slide3.color;
+				slide3Color.a = 0;  // apply alpha to the test element
+				slide3.color = slide3Color;  // return struct into Color
 				
-			int g=0;
-			
-			Color h = slide4.color;
-				h.a = g;  // apply alpha to the test element
-				slide4.color = h;  // return struct into Color
+			Color slide4Color = slide4.color;
+				slide4Color.a = 0;  // apply alpha to the test element
+				slide4.color = slide4Color;  // return struct into Color
 		}
 		
 		public virtual void Update () {
@@ -49,23 +43,23 @@ using UnityEngine;
 				// Start.
 				if(timeStarted==0) timeStarted=Time.time;  // if the timer hasn't been set yet
 				var v1=Mathf.Lerp(0,1.0f,Time.time-timeStarted);
-					Color c = slide1.color;
-						c.a = v1;  // apply alpha to the test element
-						slide1.color = c;  // return struct into Color
+					Color slide1Color = slide1.color;
+						slide1Color.a = v1;  // apply alpha to the test element
+						slide1.color = slide1Color;  // return struct into Color
 				// Each slide starts 5 seconds after the last and fades over one second, e.g. slide
 				// 2 goes 0 to 1 from 5 to 6 seconds.
 				var v2=Mathf.Lerp(0,1.0f,Time.time-timeStarted-5) ;
-					Color d = slide2.color;
-						d.a = v2;  // apply alpha to the test element
-						slide2.color = d;  // return struct into Color
+					Color slide2Color = slide2.color;
+						slide2Color.a = v2;  // apply alpha to the test element
+						slide2.color = slide2Color;  // return struct into Color
 				var v3=Mathf.Lerp(0,1.0f,Time.time-timeStarted-10) ;
-					Color e = slide3.color;
-						e.a = v3;  // apply alpha to the test element
-						slide3.color = e;  // return struct into Color
+					Color slide3Color = slide3.color;
+						slide3Color.a = v3;  // apply alpha to the test element
+						slide3.color = slide3Color;  // return struct into Color
 				var v4=Mathf.Lerp(0,1.0f,Time.time-timeStarted-15) ;
-					Color f = slide4.color;
-						f.a = v4;  // apply alpha to the test element
-						slide4.color = f;  // return struct into Color
+					Color slide4Color = slide4.color;
+						slide4Color.a = v4;  // apply alpha to the test element
+						slide4.color = slide4Color;  // return struct into Color
 				
 				
 				// After 20 seconds this runs once: StartSelectingLevel turns this object off, so
