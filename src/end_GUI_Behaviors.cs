@@ -55,7 +55,7 @@ public class end_GUI_Behaviors : MonoBehaviour {
 	private float startTime;
 	
 	private int timePoints;
-	private int cutTimePoints;
+	private int curTimePoints;
 	
 	private int distancePoints;
 	private int curDistancePoints;
@@ -152,7 +152,7 @@ public class end_GUI_Behaviors : MonoBehaviour {
 				if(timePoints < 0) {
 					timePoints = 0;
 				}
-				cutTimePoints = timePoints;
+				curTimePoints = timePoints;
 				
 				this.distancePoints = (int)GameVars.distanceOfJump;
 				this.curDistancePoints = distancePoints;
@@ -162,7 +162,7 @@ public class end_GUI_Behaviors : MonoBehaviour {
 				this.placePoints = (GameVars.numberOfEnemies + 1 - GameVars.place) * 100;
 				this.curPlacePoints = placePoints;
 				
-				this.fishPoints = (int)(GameVars.collectedFish * 100);
+				this.fishPoints = GameVars.collectedFish * 100;
 				this.curFishPoints = fishPoints;
 				
 				this.curTotalPoints = 0;
@@ -249,13 +249,13 @@ public class end_GUI_Behaviors : MonoBehaviour {
 			
 			// From 5.5 to 7.5 seconds each row counts down to 0 while the total counts up; Lerp
 			// clamps, so the numbers stay put before and after.
-			cutTimePoints = Mathf.FloorToInt(Mathf.Lerp(timePoints,0,(Time.time - startTime - 5.5f) * .5f));
+			curTimePoints = Mathf.FloorToInt(Mathf.Lerp(timePoints,0,(Time.time - startTime - 5.5f) * .5f));
 			curDistancePoints = Mathf.FloorToInt(Mathf.Lerp(distancePoints,0,(Time.time - startTime - 5.5f) * .5f));
 			curPlacePoints = Mathf.FloorToInt(Mathf.Lerp(placePoints,0,(Time.time - startTime - 5.5f) * .5f));
 			curFishPoints = Mathf.FloorToInt(Mathf.Lerp(fishPoints,0,(Time.time - startTime - 5.5f) * .5f));
 			curTotalPoints = Mathf.FloorToInt(Mathf.Lerp(0,totalPoints,(Time.time - startTime - 5.5f) * .5f));
 			
-			timePointsTextGUI.text = string.Empty + cutTimePoints;
+			timePointsTextGUI.text = string.Empty + curTimePoints;
 			distancePointsTextGUI.text = string.Empty + curDistancePoints;
 			placePointsTextGUI.text = string.Empty + curPlacePoints;
 			fishPointsTextGUI.text = string.Empty + curFishPoints;

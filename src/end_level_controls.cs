@@ -120,19 +120,19 @@ public class end_level_controls: MonoBehaviour {
 		
 		// Lerp clamps t to 0..1, so the seal bubble stays clear until 5 s and is fully opaque at 6
 		// s.
-		float penguinAlpha = Mathf.Lerp(0,1,Time.time - startTime - sealBubbletime);
+		float sealAlpha = Mathf.Lerp(0,1,Time.time - startTime - sealBubbletime);
 		
 		Color eleColor = elephantSealDialogueBubble.renderer.material.color;
 		
-		eleColor.a = penguinAlpha;
+		eleColor.a = sealAlpha;
 		elephantSealDialogueBubble.renderer.material.color = eleColor;
 		
 		
 		//fades penguins dialogue bubble
-		float sealAlpha = Mathf.Lerp(0,1,Time.time - startTime - penguinBubbletime);
+		float penguinAlpha = Mathf.Lerp(0,1,Time.time - startTime - penguinBubbletime);
 		Color penColor = penguinsDialogueBubble.renderer.material.color;
 		
-		penColor.a = sealAlpha;
+		penColor.a = penguinAlpha;
 		penguinsDialogueBubble.renderer.material.color = penColor;
 		
 		
