@@ -16,10 +16,9 @@ public class wayPoint_Behavior : MonoBehaviour
 		if(gameObject.tag != "wayPointLast")
 			if(Physics.Raycast(gameObject.transform.position, - Vector3.up, out hit, Mathf.Infinity, groundLayerMask))
 			{
-				float raycastToPoint = hit.point.y;
 				Vector3 position = gameObject.transform.position;
 				// Sit slightly above the hit point. Without a hit, the position is left unchanged.
-				position.y = raycastToPoint+heightOffGround;
+				position.y = hit.point.y+heightOffGround;
 				gameObject.transform.position = position;
 			}
 	}
